@@ -34,6 +34,12 @@ namespace GeometryDemonstration
          }
 
 
+      private void btComparison_Click(object sender, RoutedEventArgs e)
+         {
+         Window window = new Comparison();
+         window.Show();
+         }
+
       /// <summary>
       /// Shows a 6-row, 5-column grid of epicycloids with N varying along columns and D along rows;
       /// the template supplies the shared stroke.

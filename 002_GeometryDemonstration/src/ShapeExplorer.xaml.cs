@@ -113,6 +113,7 @@ namespace GeometryDemonstration
 
         private void lsShapes_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            ucShapeEditor.Shape = ((ShapeAdaptor)lsShapes.SelectedItem).Shape;
         }
 
         private void mnuExport_Click(object sender, RoutedEventArgs e)
