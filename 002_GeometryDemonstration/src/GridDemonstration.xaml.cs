@@ -29,9 +29,9 @@ namespace GeometryDemonstration
         }
 
         /// <summary>
-        /// Order matters: SetProperties reads the dimension controls before they are filled, and
-        /// the editor's Shape is assigned only after IsReadOnlyHidden is set, because the flag is
-        /// read while the editor is built.
+        /// Order matters: SetProperties reads the row and column combo boxes before
+        /// SetRowColumnProps fills them, and the editor's Shape is assigned only after
+        /// IsReadOnlyHidden is set, because the flag is read while the editor is built.
         /// </summary>
         public void DisplayShapes(int columnCount, int rowCount, ShapeMakerBase shapeMaker, List<string> PossibleColumnsRows)
         {
