@@ -7,7 +7,7 @@ using Mathematics.BaseClasses;
 namespace FunctionalShapes
 {
     /// <summary>
-    /// Curve traced by a point on a circle of radius R rolling outside a circle of radius R/k,
+    /// Curve traced by a point on a circle of radius R rolling outside a circle of radius kR,
     /// with k = N/D in lowest terms.
     /// </summary>
     public sealed class Epicycloid : FunctionalClosedShapeBase
