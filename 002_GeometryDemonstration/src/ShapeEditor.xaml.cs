@@ -253,7 +253,7 @@ namespace GeometryDemonstration
         /// </summary>
         public void HideParameter(string displayname)
         {
-            if ( parameters.ContainsKey(displayname))
+            if (displayname != null && parameters.ContainsKey(displayname))
             {
                 parameters[displayname].Visibility = Visibility.Collapsed;
             }            
