@@ -41,7 +41,7 @@ namespace GeometryDemonstration
          }
 
       /// <summary>
-      /// Shows a 6-row, 5-column grid of epicycloids with N varying along columns and D along rows;
+      /// Shows a 6-column, 5-row grid of epicycloids with N varying along columns and D along rows;
       /// the template supplies the shared stroke.
       /// </summary>
       private void btEpicycloids_Click(object sender, RoutedEventArgs e)
@@ -89,11 +89,11 @@ namespace GeometryDemonstration
 
       FunctionalClosedShapeBase CreateHypocycloid(int n, int d, Shape template)
          {
-         Hypocycloid epicycloid = template as Hypocycloid;
-         Hypocycloid epicycloid2 = (Hypocycloid)epicycloid.Clone();
-         epicycloid2.N = n;
-         epicycloid2.D = d;
-         return epicycloid2;
+         Hypocycloid hypocycloid = template as Hypocycloid;
+         Hypocycloid hypocycloid2 = (Hypocycloid)hypocycloid.Clone();
+         hypocycloid2.N = n;
+         hypocycloid2.D = d;
+         return hypocycloid2;
          }
 
       /// <summary>
@@ -111,11 +111,11 @@ namespace GeometryDemonstration
 
       FunctionalClosedShapeBase CreateHypotrochoid(int n, int d, Shape template)
          {
-         Hypotrochoid rose = template as Hypotrochoid;
-         Hypotrochoid rose2 = (Hypotrochoid)rose.Clone();
-         rose2.N = n;
-         rose2.D = d;
-         return rose2;
+         Hypotrochoid hypotrochoid = template as Hypotrochoid;
+         Hypotrochoid hypotrochoid2 = (Hypotrochoid)hypotrochoid.Clone();
+         hypotrochoid2.N = n;
+         hypotrochoid2.D = d;
+         return hypotrochoid2;
          }
 
       /// <summary>
@@ -124,11 +124,11 @@ namespace GeometryDemonstration
       /// </summary>
       FunctionalClosedShapeBase CreateLissajous(int n, int d, Shape template)
          {
-         Lissajous rose = template as Lissajous;
-         Lissajous rose2 = (Lissajous)rose.Clone();
-         rose2.Alpha = n;
-         rose2.Beta = d;
-         return rose2;
+         Lissajous lissajous = template as Lissajous;
+         Lissajous lissajous2 = (Lissajous)lissajous.Clone();
+         lissajous2.Alpha = n;
+         lissajous2.Beta = d;
+         return lissajous2;
          }
 
       private void btHypocyloids_Click(object sender, RoutedEventArgs e)
@@ -225,12 +225,12 @@ namespace GeometryDemonstration
          {
          GridDemonstration wnd = new GridDemonstration();
          wnd.Title = "Farris Wheels";
-         int rowCount = 6;
-         int columnCount = 5;
+         int columnCount = 6;
+         int rowCount = 5;
 
-         // Named rowMaker but it builds the shape for every cell; ColumnName and RowName label the
-         // two frequencies varied across the grid.
-         FarrisShapeMaker rowMaker = new FarrisShapeMaker()
+         // The maker builds the shape for every cell; ColumnName and RowName label the two
+         // frequencies varied across the grid.
+         FarrisShapeMaker shapeMaker = new FarrisShapeMaker()
             {
             ColumnName = "F1",
             RowName = "F2",
@@ -239,7 +239,7 @@ namespace GeometryDemonstration
                Stroke = new SolidColorBrush(Colors.DarkGreen),
                },
             };
-         wnd.DisplayShapes(rowCount, columnCount, rowMaker, new List<string>() { "F1", "F2", "F3" });
+         wnd.DisplayShapes(columnCount, rowCount, shapeMaker, new List<string>() { "F1", "F2", "F3" });
          }
       }
    }
