@@ -54,14 +54,12 @@ namespace FunctionalShapes
 
         private static void OnNorDChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Epicycloid sh = (Epicycloid)d;
-            sh.mGeom = null;
+            ((Epicycloid)d).mGeom = null;
         }
 
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Epicycloid r = (Epicycloid)d;
-            r.mGeom = null;
+            ((Epicycloid)d).mGeom = null;
         }
 
         [MathParameter("N", 1, 12, true)]
@@ -89,7 +87,7 @@ namespace FunctionalShapes
 
         public override FunctionalClosedShapeBase Clone()
         {
-            Epicycloid h = new Epicycloid
+            return new Epicycloid
             {
                 N = this.N,
                 D = this.D,
@@ -100,7 +98,6 @@ namespace FunctionalShapes
                 StrokeThickness = this.StrokeThickness,
                 SegmentAdjustment = this.SegmentAdjustment
             };
-            return h;
         }
 
         protected override CyclicCurveBase Curve
@@ -108,8 +105,8 @@ namespace FunctionalShapes
             get
             {
                 int gcd = NumberTheory.GCD(N, D);
-                double n = (double)N / (double)gcd;
-                double d = (double)D / (double)gcd;
+                double n = (double)N / gcd;
+                double d = (double)D / gcd;
                 double k = n / d;
                 Function x = new Function(
                     t => this.R * (k + 1) * Math.Cos(t) - this.R * Math.Cos((k + 1) * t),
@@ -120,8 +117,7 @@ namespace FunctionalShapes
                     t => this.R * (k + 1) * Math.Cos(t) - this.R * (k + 1) * Math.Cos((k + 1) * t)
                 );
                 // Both t and (k+1)t = (n/d + 1)t repeat after 2*pi*d, which closes the curve.
-                CyclicCurve cuve = new CyclicCurve(x, y, 0, 2 * Math.PI * d);
-                return cuve;
+                return new CyclicCurve(x, y, 0, 2 * Math.PI * d);
             }
         }
 

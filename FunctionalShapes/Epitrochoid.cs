@@ -72,14 +72,12 @@ namespace FunctionalShapes
         
         private static void OnNorDChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Epitrochoid sh = (Epitrochoid)d;
-            sh.mGeom = null;
+            ((Epitrochoid)d).mGeom = null;
         }
 
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Epitrochoid r = (Epitrochoid)d;
-            r.mGeom = null;
+            ((Epitrochoid)d).mGeom = null;
         }
 
         /// <summary>
@@ -125,7 +123,7 @@ namespace FunctionalShapes
  
         public override FunctionalClosedShapeBase Clone()
         {
-            Epitrochoid h = new Epitrochoid
+            return new Epitrochoid
             {
                 N = this.N,
                 D = this.D,
@@ -138,7 +136,6 @@ namespace FunctionalShapes
                 StrokeThickness = this.StrokeThickness,
                 SegmentAdjustment = this.SegmentAdjustment
             };
-            return h;
         }
 
         protected override CyclicCurveBase Curve
@@ -148,8 +145,8 @@ namespace FunctionalShapes
                 // Reducing N/D to lowest terms makes d the smallest whole number of turns after
                 // which the curve closes. For example, 2/4 becomes 1/2, so it closes over 2*pi*2.
                 int gcd = NumberTheory.GCD(N, D);
-                double n = (double)N / (double)gcd;
-                double d = (double)D / (double)gcd;
+                double n = (double)N / gcd;
+                double d = (double)D / gcd;
                 double k = n / d;
                 // The second lambda is the derivative. It is scaled by R along with the first, so
                 // bounds and curvature stay consistent.
@@ -163,8 +160,7 @@ namespace FunctionalShapes
                 );
                 // With k = n/d, both cos(t) and cos((k+1)t) repeat after t = 2*pi*d, so this range
                 // covers exactly one cycle.
-                CyclicCurve cuve = new CyclicCurve(x, y, 0, 2 * Math.PI * d);
-                return cuve;
+                return new CyclicCurve(x, y, 0, 2 * Math.PI * d);
             }
         }
 

@@ -156,9 +156,8 @@ namespace FunctionalShapes
         /// </summary>
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var ccd = (FarrisWheel)d;
             // Force regeneration of points
-            ccd.mGeom = null;
+            ((FarrisWheel)d).mGeom = null;
         }
 
         /// <summary>
@@ -167,7 +166,7 @@ namespace FunctionalShapes
         /// </summary>
         public override FunctionalClosedShapeBase Clone()
         {
-            var cardioid = new FarrisWheel()
+            return new FarrisWheel()
             {
                 W1 = W1,
                 W2 = W2,
@@ -186,7 +185,6 @@ namespace FunctionalShapes
                 StrokeThickness = StrokeThickness,
                 SegmentAdjustment = SegmentAdjustment
             };
-            return cardioid;
         }
 
         protected override CyclicCurveBase Curve
@@ -211,8 +209,7 @@ namespace FunctionalShapes
                 Func<double, double> xd = (t) => scaleFactor * (-F1 * W1 * Math.Sin(F1 * t + pp1PI) - F2 * W2 * Math.Sin(F2 * t + pp2PI) - F3 * W3 * Math.Sin(F3 * t + pp3PI));
                 Func<double, double> y = (t) => scaleFactor * (+W1 * Math.Sin(F1 * t + pp1PI) + W2 * Math.Sin(F2 * t + pp2PI) + W3 * Math.Sin(F3 * t + pp3PI));
                 Func<double, double> yd = (t) => scaleFactor * (F1 * W1 * Math.Cos(F1 * t + pp1PI) + F2 * W2 * Math.Cos(F2 * t + pp2PI) + F3 * W3 * Math.Cos(F3 * t + pp3PI));
-                var par = new CyclicCurve(new Function(x, xd), new Function(y, yd), 0, 2 * Math.PI);
-                return par;
+                return new CyclicCurve(new Function(x, xd), new Function(y, yd), 0, 2 * Math.PI);
             }
         }
     }

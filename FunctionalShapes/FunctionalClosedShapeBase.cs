@@ -79,8 +79,7 @@ namespace FunctionalShapes
         /// </summary>
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            FunctionalClosedShapeBase fcs = (FunctionalClosedShapeBase)d;
-            fcs.mGeom = null;
+            ((FunctionalClosedShapeBase)d).mGeom = null;
         }
 
         public static DependencyProperty SegmentAdjustmentProperty;
@@ -170,8 +169,7 @@ namespace FunctionalShapes
         {
             ResourceDictionary rd = new ResourceDictionary();
             rd.Source = new Uri(path, UriKind.Relative);
-            Brush b = (Brush)rd[key];
-            return b;
+            return (Brush)rd[key];
         }
 
         #endregion

@@ -51,11 +51,9 @@ namespace FunctionalShapes
         public static Point AtDistanceFromPointOnLine(Point p, double dx,double dy, double distance)
         {
             double v = Math.Sqrt(dx*dx+dy*dy);
-            double dl = distance;
-            double dyl = dy * dl / v;
-            double dxl = dx * dl / v;
-            Point p1 = new Point(p.X+dxl, p.Y+dyl);
-            return p1;
+            double dyl = dy * distance / v;
+            double dxl = dx * distance / v;
+            return new Point(p.X+dxl, p.Y+dyl);
         }
     }
 }

@@ -69,14 +69,12 @@ namespace FunctionalShapes
         
         private static void OnNorDChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Hypocycloid sh = (Hypocycloid)d;
-            sh.mGeom = null;
+            ((Hypocycloid)d).mGeom = null;
         }
 
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Hypocycloid r = (Hypocycloid)d;
-            r.mGeom = null;
+            ((Hypocycloid)d).mGeom = null;
         }
 
         [MathParameter("N", 1, 12, true)]
@@ -110,7 +108,7 @@ namespace FunctionalShapes
  
         public override FunctionalClosedShapeBase Clone()
         {
-            Hypocycloid h = new Hypocycloid
+            return new Hypocycloid
             {
                 N = this.N,
                 D = this.D,
@@ -122,7 +120,6 @@ namespace FunctionalShapes
                 StrokeThickness = this.StrokeThickness,
                 SegmentAdjustment = this.SegmentAdjustment
             };
-            return h;
         }
 
         [MathParameter("K")]
@@ -137,8 +134,8 @@ namespace FunctionalShapes
             get
             {
                 int gcd = NumberTheory.GCD(N, D);
-                double n = (double)N / (double)gcd;
-                double d = (double)D / (double)gcd;
+                double n = (double)N / gcd;
+                double d = (double)D / gcd;
                 // m is negative when N < D; the defaults 1/4 give m = -3/4.
                 double m = n / d - 1;
                 Function x = new Function(
@@ -150,9 +147,9 @@ namespace FunctionalShapes
                     t => this.R * m * Math.Cos(t + this.P) - this.R * m * Math.Cos(m * t + this.P)
                 );
                 // Both t and m*t = (n/d - 1)t repeat after 2*pi*d, which closes the curve.
-                CyclicCurve cuve = new CyclicCurve(x, y, 0, 2 * Math.PI * d);
+                CyclicCurve curve = new CyclicCurve(x, y, 0, 2 * Math.PI * d);
                 K = n / d;
-                return cuve;
+                return curve;
             }
         }
 

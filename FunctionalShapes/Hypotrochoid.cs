@@ -55,14 +55,12 @@ namespace FunctionalShapes
 
         private static void OnNorDChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Hypotrochoid sh = (Hypotrochoid)d;
-            sh.mGeom = null;
+            ((Hypotrochoid)d).mGeom = null;
         }
 
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Hypotrochoid r = (Hypotrochoid)d;
-            r.mGeom = null;
+            ((Hypotrochoid)d).mGeom = null;
         }
 
         [MathParameter("N", 1, 12, true)]
@@ -89,7 +87,7 @@ namespace FunctionalShapes
 
         public override FunctionalClosedShapeBase Clone()
         {
-            Hypotrochoid h = new Hypotrochoid
+            return new Hypotrochoid
             {
                 N = this.N,
                 D = this.D,
@@ -100,7 +98,6 @@ namespace FunctionalShapes
                 StrokeThickness = this.StrokeThickness,
                 SegmentAdjustment = this.SegmentAdjustment
             };
-            return h;
         }
 
         protected override CyclicCurveBase Curve
@@ -108,8 +105,8 @@ namespace FunctionalShapes
             get
             {
                 int gcd = NumberTheory.GCD(N, D);
-                double n = (double)N / (double)gcd;
-                double d = (double)D / (double)gcd;
+                double n = (double)N / gcd;
+                double d = (double)D / gcd;
                 double m = n / d - 1;
                 Function x = new Function(
                     t => Radius * m * Math.Cos(t) + Radius * Math.Pow(2, this.M) * Math.Cos(m * t),
@@ -120,8 +117,7 @@ namespace FunctionalShapes
                     t => Radius * m * Math.Cos(t) - Radius * m * Math.Pow(2, this.M) * Math.Cos(m * t)
                 );
                 // Both t and m*t = (n/d - 1)t repeat after 2*pi*d, which closes the curve.
-                CyclicCurve cuve = new CyclicCurve(x, y, 0, 2 * Math.PI * d);
-                return cuve;
+                return new CyclicCurve(x, y, 0, 2 * Math.PI * d);
             }
         }
 

@@ -48,8 +48,7 @@ namespace FunctionalShapes
 
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Lissajous r = (Lissajous)d;
-            r.mGeom = null;
+            ((Lissajous)d).mGeom = null;
         }
 
         /// <summary>
@@ -73,7 +72,7 @@ namespace FunctionalShapes
 
         public override FunctionalClosedShapeBase Clone()
         {
-            Lissajous h = new Lissajous
+            return new Lissajous
             {
                 Alpha = this.Alpha,
                 Beta = this.Beta,
@@ -83,7 +82,6 @@ namespace FunctionalShapes
                 StrokeThickness = this.StrokeThickness,
                 SegmentAdjustment = this.SegmentAdjustment
             };
-            return h;
         }
 
         protected override CyclicCurveBase Curve
@@ -99,8 +97,7 @@ namespace FunctionalShapes
                     t => Radius * this.Beta * Math.Cos(this.Beta * t)
                 );
                 // Integer frequencies make both coordinates repeat after 2*pi.
-                CyclicCurve cuve = new CyclicCurve(x, y, 0, 2 * Math.PI);
-                return cuve;
+                return new CyclicCurve(x, y, 0, 2 * Math.PI);
             }
         }
 

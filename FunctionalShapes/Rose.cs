@@ -40,8 +40,7 @@ namespace FunctionalShapes
         }
         private static void OnNorDChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Rose sh = (Rose)d;
-            sh.mGeom = null;
+            ((Rose)d).mGeom = null;
         }
 
         [MathParameter("D", 1, 20, true)]
@@ -55,7 +54,7 @@ namespace FunctionalShapes
  
         public override FunctionalClosedShapeBase Clone()
         {
-            Rose h = new Rose
+            return new Rose
             {
                 A = this.A,
                 N = this.N,
@@ -66,13 +65,11 @@ namespace FunctionalShapes
                 StrokeThickness = this.StrokeThickness,
                 SegmentAdjustment = this.SegmentAdjustment
             };
-            return h;
         }
 
         private static void OnPropChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Rose r = (Rose)d;
-            r.mGeom = null;
+            ((Rose)d).mGeom = null;
         }
 
         /// <summary>
@@ -119,8 +116,8 @@ namespace FunctionalShapes
                 // Reducing by the GCD keeps the parameter range minimal. For example, N=4, D=6
                 // gives 2/3 and a range of 6*pi, not 12*pi.
                 int gcd = NumberTheory.GCD(N, D);
-                double n = (double)N / (double)gcd;
-                double d = (double)D / (double)gcd;
+                double n = (double)N / gcd;
+                double d = (double)D / gcd;
                 double omega = n / d;
                 // The derivative of A*sin(omega*t) is omega*A*cos(omega*t), and the Bezier control
                 // points depend on it.
@@ -130,8 +127,7 @@ namespace FunctionalShapes
                 );
                 // sin(omega*t) with omega = n/d repeats after 2*pi*d, since n*2*pi is a whole
                 // number of periods.
-                CyclicPolarCurve cuve = new CyclicPolarCurve(r, 0, 2*d*Math.PI);
-                return cuve;
+                return new CyclicPolarCurve(r, 0, 2*d*Math.PI);
             }
         }
 

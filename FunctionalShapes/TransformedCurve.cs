@@ -50,4 +50,4 @@ namespace FunctionalShapes
 
     }//end of TransformedCurve
 
-}//end of FuctionalShapes
+}//end of FunctionalShapes
