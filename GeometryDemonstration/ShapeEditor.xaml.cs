@@ -96,7 +96,7 @@ namespace GeometryDemonstration
             txtSegmentAdjust.SetBinding(TextBox.TextProperty, SegmentAdjustmentBinding);
             sldSegmentAdjust.SetBinding(Slider.ValueProperty, SegmentAdjustmentBinding);
 
-            var parmeterPropertyList = t.GetProperties()
+            var parameterPropertyList = t.GetProperties()
                 .Where(p => p.IsDefined(typeof(MathParameterAttribute), false)).ToList();
 
             Binding StretchBinding = new Binding();
@@ -135,7 +135,7 @@ namespace GeometryDemonstration
             cmbFill.SelectedIndex = SystemNamedBrushes.ColorBrushes.FindIndex(b => b.Color == (shape.Fill as SolidColorBrush).Color);
 
             //Function Parameters
-            foreach (var prop in parmeterPropertyList)
+            foreach (var prop in parameterPropertyList)
             {               
                 MathParameterAttribute propAttr = (MathParameterAttribute)Attribute.GetCustomAttribute(prop, typeof(MathParameterAttribute));
                 // Editable parameters get a slider limited to the attribute's range and are

@@ -81,7 +81,7 @@ namespace GeometryDemonstration
         /// Last shape maker used, kept so DisplayShapes() with no arguments can redraw with the
         /// current counts and steps.
         /// </summary>
-        private ShapeMakerBase mCreateShape;
+        private ShapeMakerBase mShapeMaker;
 
         private Shape mTemplate;
 
@@ -91,7 +91,7 @@ namespace GeometryDemonstration
             set { mTemplate = value; }
         }
 
-        SolidColorBrush columHeaderBrush = new SolidColorBrush(Color.FromRgb(128, 158, 173));
+        SolidColorBrush columnHeaderBrush = new SolidColorBrush(Color.FromRgb(128, 158, 173));
 
         SolidColorBrush rowHeaderBrush = new SolidColorBrush(Color.FromRgb(201, 176, 154));
 
@@ -105,9 +105,9 @@ namespace GeometryDemonstration
         {
             // Before any maker has been supplied there is nothing to redraw, so the call does
             // nothing.
-            if (mCreateShape != null)
+            if (mShapeMaker != null)
             {
-                DisplayShapes(mCreateShape);
+                DisplayShapes(mShapeMaker);
             }
         }
 
@@ -124,7 +124,7 @@ namespace GeometryDemonstration
             int h = 30;
 
 
-            mCreateShape = shapeMaker;
+            mShapeMaker = shapeMaker;
             // Every child is rebuilt on each call, so headers and shapes never pile up across
             // redraws.
             Children.Clear();
@@ -173,7 +173,7 @@ namespace GeometryDemonstration
             // Header bands are added after the shapes so they are drawn on top in row 0 and column
             // 0 only.
             Rectangle rectColor = new Rectangle();
-            rectColor.Fill = columHeaderBrush;
+            rectColor.Fill = columnHeaderBrush;
             rectColor.SetValue(Grid.ColumnProperty, 1);
             rectColor.SetValue(Grid.ColumnSpanProperty, ColumnCount);
             Children.Add(rectColor);

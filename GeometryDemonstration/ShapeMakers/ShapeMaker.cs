@@ -23,10 +23,7 @@ namespace GeometryDemonstration.ShapeMakers
    /// </summary>
    public override FunctionalClosedShapeBase CreateShape(int n, int d)
       {
-      FunctionalClosedShapeBase fShape = 
-         (FunctionalClosedShapeBase)Delegate(n, d, Template as Shape);
-
-      return fShape;
+      return Delegate(n, d, Template);
       }
    }
 }
